@@ -141,10 +141,10 @@ namespace UnityEngine
                 if (Shape == null)
                     continue;
                 Vector3 ToCentre = Body.transform.position - origin;
-                float Middle = Vector3.Dot(ToCentre, Along);
-                float Miss = Vector3.Dot(ToCentre, ToCentre) - Middle * Middle;
+                float Distance2 = Vector3.Dot(ToCentre, ToCentre), Middle = Vector3.Dot(ToCentre, Along);
+                float Miss = Distance2 - Middle * Middle;
                 float Radius2 = Shape.radius * Shape.radius;
-                if (Vector3.Dot(ToCentre, ToCentre) <= Radius2 || Miss > Radius2)
+                if (Distance2 <= Radius2 || Miss > Radius2)
                     continue;
                 float Enter = Middle - System.MathF.Sqrt(Radius2 - Miss);
                 if (Enter >= 0 && Enter < Nearest)
