@@ -19,7 +19,6 @@ while (!Engine.QuitRequested && (Line = Console.ReadLine()) != null)
     string[] Words = Line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     bool Numeric = Words.Skip(1).All(w => float.TryParse(w, CultureInfo.InvariantCulture, out _));
     float Number(int i) => float.Parse(Words[i], CultureInfo.InvariantCulture);
-    Button Pressed = Engine.Objects.Where(o => Words.Length == 2 && o.name == Words[1]).Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
     switch (Words.FirstOrDefault())
     {
         case "key" when Words.Length == 2 && Words[1] is "1" or "2" or "3":
@@ -28,7 +27,7 @@ while (!Engine.QuitRequested && (Line = Console.ReadLine()) != null)
         case "click" when Words.Length == 1:
             Frames(1, Engine.PressMouse);
             break;
-        case "press" when Pressed != null:
+        case "press" when Words.Length == 2 && MenuButton(Words[1]) is Button Pressed:
             // The click takes a frame, and a scene it loads starts on the next.
             Pressed.onClick.Invoke();
             Frames(1);
@@ -66,6 +65,9 @@ void Frames(int count, Action input = null)
         Engine.Step(FrameTime);
     }
 }
+
+Button MenuButton(string name) =>
+    Engine.Objects.Where(o => o.name == name).Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
 
 void Show() => Console.WriteLine(string.Join(" | ", Engine.Objects.Select(o => o.GetComponent<TextMeshProUGUI>())
     .Where(t => t != null).Select(t => t.text).Prepend(Engine.SceneName)));
