@@ -252,13 +252,9 @@ public class GameManager : MonoBehaviour
             CurPronouns = "He/Him";
         }
 
-        if (true)
-        {
+        PronounsSelected.SetText(CurPronouns);
 
-            PronounsSelected.SetText(CurPronouns);
-
-            ShowScore.SetText(Score.ToString());
-        }
+        ShowScore.SetText(Score.ToString());
     }
 
     /// <summary>
